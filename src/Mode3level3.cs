@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class Mode3level3 : MonoBehaviour
+{
+		public GameObject hideAndAttackEnemy;
+		public GameObject attackEnemy;
+		public GameObject helicopter;
+		public GameObject myTruck;
+		public GameObject[] generatePositions;
+		public GameObject myboat;
+		// Use this for initialization
+		void Start ()
+		{
+		Invoke("EnableHelicopter",15);
+		}
+
+		// Update is called once per frame
+		void Update ()
+		{
+
+		}
+
+		/// <summary>
+		/// The opening wave is three attack enemies. Re-enabling the component spawns another
+		/// three.
+		/// </summary>
+		void OnEnable ()
+		{
+				int rand = Random.Range (0, generatePositions.Length);
+				int rand2 = Random.Range (0, generatePositions.Length);
+				int rand3 = Random.Range (0, generatePositions.Length);
+				Instantiate (attackEnemy, generatePositions [rand].transform.position, generatePositions [rand].transform.rotation);
+				Instantiate (attackEnemy, generatePositions [rand2].transform.position, generatePositions [rand2].transform.rotation);
+				Instantiate (attackEnemy, generatePositions [rand3].transform.position, generatePositions [rand3].transform.rotation);
+		}
+
+		/// <summary>
+		/// Timeline: helicopter at 15 s, boat at 35 s (15 + 20), both in scaled time.
+		/// </summary>
+		void EnableHelicopter ()
+		{
+				helicopter.SetActive (true);
+				Invoke ("BoatCreator", 20);
+		}
+
+		void TruckEnabler ()
+	{
+				myTruck.SetActive (true);
+		}
+
+		void BoatCreator ()
+	{
+				myboat.SetActive(true);
+		}
+}
