@@ -51,7 +51,7 @@ public class Mode3level10 : MonoBehaviour {
 		
 		/// <summary>
 		/// Chained timeline from level start: helicopter and two hide-and-attack enemies at 25 s,
-		/// boat at 55 s (25 + 30), two more attack enemies at 95 s (55 + 40).
+		/// truck at 34 s (25 + 9), boat at 55 s (25 + 30), two more attack enemies at 95 s (55 + 40).
 		/// </summary>
 		void EnableHelicopter ()
 		{
@@ -68,6 +68,7 @@ public class Mode3level10 : MonoBehaviour {
 		}
 		void TruckEnabler ()
 	{
+				myTruck.SetActive (true);
 		}
 		/// <summary>
 		/// Scheduled from EnableHelicopter, so if the helicopter call never happens, the boat and
