@@ -73,10 +73,11 @@ namespace UnityEngine
 
 		public static void LoadLevel (string name)
 		{
-			if (Engine.IndexOf (name) < 0)
+			int index = Engine.IndexOf (name);
+			if (index < 0)
 				Console.WriteLine ("Level '" + name + "' couldn't be loaded because it is not in the scene list");
 			else
-				LoadLevel (Engine.IndexOf (name));
+				LoadLevel (index);
 		}
 
 		/// <summary>There is no browser here, so the address is written out.</summary>
