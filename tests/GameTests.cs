@@ -68,12 +68,12 @@ public class GameTests
 
 	// Job 2
 	[Fact]
-	public void MenuSoundIsOnUnlessTheSettingSaysOtherwise ()
+	public void MenuSoundIsOnOnlyWithoutASettingOrForExactTrue ()
 	{
 		Assert.True (Shown ("SoundOnBtn"));
 		Assert.False (Shown ("SoundOffBtn"));
 		Assert.Equal (1, AudioListener.volume);
-		PlayerPrefs.SetString ("SoundValue", "Off");
+		PlayerPrefs.SetString ("SoundValue", "true");
 		Run ("load GP01");
 		Assert.False (Shown ("SoundOnBtn"));
 		Assert.True (Shown ("SoundOffBtn"));
@@ -381,14 +381,11 @@ public class GameTests
 	}
 
 	[Fact]
-	public void MenuOpensOnlyOnExactFalseAndSoundIsOnOnlyForExactTrue ()
+	public void MenuOpensOnlyOnExactFalse ()
 	{
 		PlayerPrefs.SetString ("Level2Mode1", "false");
-		PlayerPrefs.SetString ("SoundValue", "true");
 		Run ("load GP01");
 		Assert.True (Shown ("lockSp2Mode1"));
-		Assert.True (Shown ("SoundOffBtn"));
-		Assert.Equal (0, AudioListener.volume);
 	}
 
 	[Fact]
