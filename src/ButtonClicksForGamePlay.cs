@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class ButtonClicksForGamePlay : MonoBehaviour {
     GameObject playerObj;
-    GameObject objFinder,HudPanell,PausePanell,FailedPanelll,gunView;
-    GameObject m24Gunn, RADARCamera;
+    GameObject levelHandlerObj,hudPanel,pausePanel,failedPanel,gunView;
+    GameObject m24Gun, RADARCamera;
     GameObject BloodImage,BlackImage;
     SoundHandler soundObj;
     string currentSceneName;
@@ -15,17 +15,17 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
     {
         // Requires a scene object named LevelHandler carrying LevelHandler and SoundHandler, or
         // Start throws.
-        objFinder = GameObject.Find("LevelHandler");
-        HudPanell = objFinder.GetComponent<LevelHandler>().HudPanel;
-        playerObj = objFinder.GetComponent<LevelHandler>().Player;
-        PausePanell = objFinder.GetComponent<LevelHandler>().PauseGamePanel;
-        FailedPanelll = objFinder.GetComponent<LevelHandler>().FailedPanel;
-        gunView = objFinder.GetComponent<LevelHandler>().gunView;
-        m24Gunn = objFinder.GetComponent<LevelHandler>().m24_gun;
-        RADARCamera = objFinder.GetComponent<LevelHandler>().RadarCam;
-        BloodImage = objFinder.GetComponent<LevelHandler>().RedBlood;
-        BlackImage = objFinder.GetComponent<LevelHandler>().SpBlack;
-        soundObj = objFinder.GetComponent<SoundHandler>();
+        levelHandlerObj = GameObject.Find("LevelHandler");
+        hudPanel = levelHandlerObj.GetComponent<LevelHandler>().HudPanel;
+        playerObj = levelHandlerObj.GetComponent<LevelHandler>().Player;
+        pausePanel = levelHandlerObj.GetComponent<LevelHandler>().PauseGamePanel;
+        failedPanel = levelHandlerObj.GetComponent<LevelHandler>().FailedPanel;
+        gunView = levelHandlerObj.GetComponent<LevelHandler>().gunView;
+        m24Gun = levelHandlerObj.GetComponent<LevelHandler>().m24_gun;
+        RADARCamera = levelHandlerObj.GetComponent<LevelHandler>().RadarCam;
+        BloodImage = levelHandlerObj.GetComponent<LevelHandler>().RedBlood;
+        BlackImage = levelHandlerObj.GetComponent<LevelHandler>().SpBlack;
+        soundObj = levelHandlerObj.GetComponent<SoundHandler>();
         currentSceneName = Application.loadedLevelName;
 	}
 
@@ -39,8 +39,8 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
         {      
             GameObject.FindGameObjectWithTag("ads").GetComponent<GoogleMobileAdsImplementation>().SendMessage("show_admob_interstitial");
             playerObj.GetComponent<FPSInputController>().enabled = false;
-            HudPanell.SetActive(false);
-            PausePanell.SetActive(true);
+            hudPanel.SetActive(false);
+            pausePanel.SetActive(true);
             HidingGunMethod();
             RADARCamera.SetActive(false);
             // A time scale of 0 freezes Invoke timers, scaled coroutines and Score's status
@@ -111,9 +111,9 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
             playerObj.GetComponent<FPSInputController>().enabled = true;
             RADARCamera.SetActive(true);
             gunView.SetActive(true);
-            PausePanell.SetActive(false);
-            HudPanell.SetActive(true);
-            m24Gunn.SetActive(true);
+            pausePanel.SetActive(false);
+            hudPanel.SetActive(true);
+            m24Gun.SetActive(true);
             print("rr");
         }
         
@@ -124,8 +124,8 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
     void HidingGunMethod()
     {
         GameObject.Find("Player").GetComponent<FPSInputController>().enabled = false;
-        m24Gunn.GetComponent<Gun>().Zooming = false;
-        m24Gunn.SetActive(false);
+        m24Gun.GetComponent<Gun>().Zooming = false;
+        m24Gun.SetActive(false);
     }
     void LoadedLevelNext()
     {

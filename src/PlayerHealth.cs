@@ -5,9 +5,9 @@ using System.Collections;
 /// Health is a fraction from 1 (full) down to 0 and is mirrored into the NGUI slider.
 /// </summary>
 public class PlayerHealth : MonoBehaviour {
-    GameObject levelhandlerObj;
+    GameObject levelHandlerObj;
     GameObject failedPanel,hudPanel;
-    GameObject gunVieww,m24_gun;
+    GameObject gunView,m24_gun;
     GameObject PlayerHitImage;
     public GameObject RadarCamera;
     public GameObject healthBar;
@@ -19,12 +19,12 @@ public class PlayerHealth : MonoBehaviour {
         // Example: four hits of 0.25 take health from 1 to 0 and trigger failure.
         healthValue = 1;
 
-        levelhandlerObj = GameObject.Find("LevelHandler");
-        failedPanel = levelhandlerObj.GetComponent<LevelHandler>().FailedPanel;
-        hudPanel = levelhandlerObj.GetComponent<LevelHandler>().HudPanel;
-        gunVieww = levelhandlerObj.GetComponent<LevelHandler>().gunView;
-        m24_gun = levelhandlerObj.GetComponent<LevelHandler>().m24_gun;
-        PlayerHitImage = levelhandlerObj.GetComponent<LevelHandler>().playerHitImage;
+        levelHandlerObj = GameObject.Find("LevelHandler");
+        failedPanel = levelHandlerObj.GetComponent<LevelHandler>().FailedPanel;
+        hudPanel = levelHandlerObj.GetComponent<LevelHandler>().HudPanel;
+        gunView = levelHandlerObj.GetComponent<LevelHandler>().gunView;
+        m24_gun = levelHandlerObj.GetComponent<LevelHandler>().m24_gun;
+        PlayerHitImage = levelHandlerObj.GetComponent<LevelHandler>().playerHitImage;
 	}
 	
 	void Update () 
@@ -49,7 +49,7 @@ public class PlayerHealth : MonoBehaviour {
             AudioListener.volume = 0;
             RadarCamera.SetActive(false);
             hudPanel.SetActive(false);
-            gunVieww.SetActive(false);
+            gunView.SetActive(false);
 
             // Hits landing after death repeat the failure steps, but this flag limits the
             // interstitial to one per scene load.

@@ -10,8 +10,8 @@ public class Score : MonoBehaviour
     int needToKillInLevel;
     int currentLevelNumber;
     GameObject playerObj;
-    GameObject objFinder,HudPanell,PausePanell,missionComPanel,gunView;
-    GameObject m24Gunn, RADARCamera;
+    GameObject levelHandlerObj,hudPanel,pausePanel,missionComPanel,gunView;
+    GameObject m24Gun, RADARCamera;
     public UILabel target;
     public UILabel killEnemy;
     
@@ -54,14 +54,14 @@ public class Score : MonoBehaviour
         // Checks begin after 2 s and then repeat every 0.5 s on scaled time, so pausing stops
         // them. The LevelHandler lookups below finish before the first check.
         InvokeRepeating("GameStatusChecker", 2f, 0.5f);
-        objFinder = GameObject.Find("LevelHandler");
-        HudPanell = objFinder.GetComponent<LevelHandler>().HudPanel;
-        playerObj = objFinder.GetComponent<LevelHandler>().Player;
-        PausePanell = objFinder.GetComponent<LevelHandler>().PauseGamePanel;
-        missionComPanel = objFinder.GetComponent<LevelHandler>().MissionCompletePanel;
-        gunView = objFinder.GetComponent<LevelHandler>().gunView;
-        m24Gunn = objFinder.GetComponent<LevelHandler>().m24_gun;
-        RADARCamera = objFinder.GetComponent<LevelHandler>().RadarCam;
+        levelHandlerObj = GameObject.Find("LevelHandler");
+        hudPanel = levelHandlerObj.GetComponent<LevelHandler>().HudPanel;
+        playerObj = levelHandlerObj.GetComponent<LevelHandler>().Player;
+        pausePanel = levelHandlerObj.GetComponent<LevelHandler>().PauseGamePanel;
+        missionComPanel = levelHandlerObj.GetComponent<LevelHandler>().MissionCompletePanel;
+        gunView = levelHandlerObj.GetComponent<LevelHandler>().gunView;
+        m24Gun = levelHandlerObj.GetComponent<LevelHandler>().m24_gun;
+        RADARCamera = levelHandlerObj.GetComponent<LevelHandler>().RadarCam;
 	}
 
 	void Update () 
@@ -77,7 +77,7 @@ public class Score : MonoBehaviour
         if (noOfEnemiesKilled == needToKillInLevel||noOfEnemiesKilled>needToKillInLevel)
         {
             HidingGunMethod();
-            HudPanell.SetActive(false);
+            hudPanel.SetActive(false);
             RADARCamera.SetActive(false);
             missionComPanel.SetActive(true);
             // Keeps the interstitial to one per scene load.
@@ -421,8 +421,8 @@ public class Score : MonoBehaviour
     void HidingGunMethod()
     {
         GameObject.Find("Player").GetComponent<FPSInputController>().enabled = false;
-        m24Gunn.GetComponent<Gun>().Zooming = false;
-        m24Gunn.SetActive(false);
+        m24Gun.GetComponent<Gun>().Zooming = false;
+        m24Gun.SetActive(false);
     }
     void ShowIntersertialAdds()
     {
