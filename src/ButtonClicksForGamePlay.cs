@@ -58,27 +58,27 @@ public class ButtonClicksForGamePlay : MonoBehaviour {
                 // Each scene keeps its own level counter, defaulting to 1. These keys must match
                 // Score.Awake. Example: finishing level 3 stores 4, and the reloaded scene then
                 // reads level 4.
-                int coin = PlayerPrefs.GetInt("CurrentLevelInMode1", 1);
-                PlayerPrefs.SetInt("CurrentLevelInMode1", coin += 1);
+                int level = PlayerPrefs.GetInt("CurrentLevelInMode1", 1);
+                PlayerPrefs.SetInt("CurrentLevelInMode1", level + 1);
                 // The same scene is reloaded. The new level comes only from the stored counter.
                 Invoke("LoadedLevelNext", 1f);
             }
             else if(currentSceneName == "SnowScene")
             {
-                int coin = PlayerPrefs.GetInt("CurrentLevelInSnowMode", 1);
-                PlayerPrefs.SetInt("CurrentLevelInSnowMode", coin += 1);
+                int level = PlayerPrefs.GetInt("CurrentLevelInSnowMode", 1);
+                PlayerPrefs.SetInt("CurrentLevelInSnowMode", level + 1);
                 Invoke("LoadedLevelNext", 1f);
             }
            else if (currentSceneName == "GamePlayRegion04")
             {
-                int coin = PlayerPrefs.GetInt("CurrentLevelInWaterMode", 1);
-                PlayerPrefs.SetInt("CurrentLevelInWaterMode", coin += 1);
+                int level = PlayerPrefs.GetInt("CurrentLevelInWaterMode", 1);
+                PlayerPrefs.SetInt("CurrentLevelInWaterMode", level + 1);
                 Invoke("LoadedLevelNext", 1f);
             }
             else if (currentSceneName == "DesertScene")
             {
-                int coin = PlayerPrefs.GetInt("Mode4", 1);
-                PlayerPrefs.SetInt("Mode4", coin += 1);
+                int level = PlayerPrefs.GetInt("Mode4", 1);
+                PlayerPrefs.SetInt("Mode4", level + 1);
                 Invoke("LoadedLevelNext", 1f);
             }
            
