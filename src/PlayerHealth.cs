@@ -34,7 +34,6 @@ public class PlayerHealth : MonoBehaviour {
     public void  DecreasePlayerHealth(float v)
     {
         healthValue = healthValue - v;
-        float myValue = healthBar.GetComponent<UISlider>().sliderValue;
         // The slider only changes while health is above zero, so at death it keeps the last
         // positive value.
         if (healthValue > 0.0f)
