@@ -12,9 +12,9 @@ public class BoatAi : MonoBehaviour
 		void Start ()
 		{
 				isReached = false;
-				// The method is invoked by name, so renaming TruckStoper silently stops the
+				// The method is invoked by name, so renaming BoatStopper silently stops the
 				// 20-second event.
-				Invoke ("TruckStoper", 20);
+				Invoke ("BoatStopper", 20);
 		}
 	
 		// Update is called once per frame
@@ -25,7 +25,7 @@ public class BoatAi : MonoBehaviour
 				}
 		}
 
-		void TruckStoper ()
+		void BoatStopper ()
 	{
 				isReached = true;
 			// After 20 seconds the boat stops and every listed enemy is deactivated. An entry that

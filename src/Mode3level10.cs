@@ -26,11 +26,9 @@ public class Mode3level10 : MonoBehaviour {
 		/// </summary>
 		void OnEnable ()
 		{
-				// The fourth index is drawn but never used; only the first three feed spawns.
 				int rand = Random.Range (0, generatePositions.Length);
 				int rand2 = Random.Range (0, generatePositions.Length);
 				int rand3 = Random.Range (0, generatePositions.Length);
-				int rand4 = Random.Range (0, generatePositions.Length);
 				Instantiate (attackEnemy, generatePositions [rand].transform.position, generatePositions [rand].transform.rotation);
 				Instantiate (attackEnemy, generatePositions [rand2].transform.position, generatePositions [rand2].transform.rotation);
 				Instantiate (attackEnemy, generatePositions [rand3].transform.position, generatePositions [rand3].transform.rotation);
